@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class arrowscript : MonoBehaviour {
+
+	public static bool shoott, rotate;
+}

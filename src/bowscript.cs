@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class bowscript : MonoBehaviour {
+
+	public static bool down, ht;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class targ : MonoBehaviour {
+
+	public static bool tarcam, hitt;
+}
