@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class animcamscript : MonoBehaviour {
 
-    float inc;
+    float inc = 1;
 	// Use this for initialization
 	void Start () {
 	
