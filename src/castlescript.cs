@@ -24,6 +24,7 @@ public class castlescript : MonoBehaviour {
 	{
 				if (other.gameObject.tag == "arrow") {
 		int textsRan =	Random.Range (0, texts.Length);
+		misstext.text = texts [textsRan];
 				
 		miss.GetComponent<Animator>().SetTrigger("miss");
 				scoringscript.arrws--;
