@@ -19,9 +19,10 @@ public class homescript : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
    
-		// These statics survive scene loads, so every scene is reset to start unpaused.
+		// These statics and Time.timeScale survive scene loads, so every scene is reset to start unpaused.
 		ispause = false;
 		pauseb = false;
+		Time.timeScale = 1;
 // The target label is filled in every scene except the one named "Home".
 if (Application.loadedLevelName != "Home") {
 		target.text = "Target:  "+ scoringscript.targets.ToString();
