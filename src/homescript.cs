@@ -170,6 +170,10 @@ if (Application.loadedLevelName != "Home") {
                         {
                             slevel = functionscript.level;
                         }
+                        else if (functionscript.level == 23)
+                        {
+                            slevel = functionscript.level;
+                        }
 						// The saved "level" is only raised here, so it holds the highest completed
 						// level that levellock reads.
 						if (slevel > PlayerPrefs.GetInt ("level")) {
