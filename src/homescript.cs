@@ -202,7 +202,7 @@ if (Application.loadedLevelName != "Home") {
         AdsManager.Instance.ShowInterstitial();
         pausepanel.SetActive(true);
         // A time scale of 0 also halts physics and WaitForSeconds coroutines, such as the arrow
-        // respawn, until resume sets it back to 1.
+        // respawn, until resume or the next scene's Start sets it back to 1.
         Time.timeScale = 0;
     }
 
