@@ -3,6 +3,7 @@
 using System;
 using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -54,7 +55,7 @@ public class Program {
 	static MonoBehaviour Script (string type, string method = null) {
 		return Engine.objects.Select(g => g.GetComponent<MonoBehaviour>()).FirstOrDefault(m => m != null &&
 			(type == null || m.GetType().Name == type) && (method == null ||
-			m.GetType().GetMethod(method, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.DeclaredOnly, Type.EmptyTypes) != null));
+			m.GetType().GetMethod(method, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly, Type.EmptyTypes) != null));
 	}
 
 	static string Status () {
