@@ -85,20 +85,17 @@ public class Program {
 			return;
 		}
 		homescript hud = new GameObject("hud").AddComponent<homescript>();
+		hud.pausepanel = Hidden("pausepanel");
+		hud.soundbtn = new GameObject("soundbtn");
+		hud.mutebtn = new GameObject("mutebtn");
 		if (scene == "Home") {
-			hud.pausepanel = Hidden("pausepanel");
 			hud.quitpanel = Hidden("quitpanel");
-			hud.soundbtn = new GameObject("soundbtn");
-			hud.mutebtn = new GameObject("mutebtn");
 			new GameObject("camera").AddComponent<animcamscript>().transform.position = new Vector3(0, 0, 939.5f);
 			return;
 		}
 		hud.target = Label("target");
-		hud.pausepanel = Hidden("pausepanel");
 		hud.levelfailed = Hidden("levelfailed");
 		hud.levelcomplete = Hidden("levelcomplete");
-		hud.soundbtn = new GameObject("soundbtn");
-		hud.mutebtn = new GameObject("mutebtn");
 		new GameObject("menu").AddComponent<functionscript>().lpanel = Hidden("lpanel");
 		new GameObject("scoring").AddComponent<scoringscript>();
 		castlescript castle = new GameObject("castle").AddComponent<castlescript>();
