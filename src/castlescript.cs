@@ -39,7 +39,7 @@ public class castlescript : MonoBehaviour {
 					arrowscript.shoott = false;
 					bowscript.ht = true;
 					targ.tarcam = true;				
-					StartCoroutine(abc());
+					StartCoroutine(respawn());
 				}
 		
 	}
@@ -48,7 +48,7 @@ public class castlescript : MonoBehaviour {
 	/// Waits 1.5 s of scaled time, so pausing also holds back the new arrow and the targ.tarcam
 	/// reset.
 	/// </summary>
-	IEnumerator abc()
+	IEnumerator respawn()
 	{
 		yield return new WaitForSeconds (1.5f);
 		Instantiate (arrow, bow.transform.position , Quaternion.identity);
